@@ -1,0 +1,72 @@
+CREATE DATABASE IF NOT EXISTS galvorix CHARACTER SET utf8mb4;
+USE galvorix;
+
+CREATE TABLE IF NOT EXISTS funcao (
+	id BIGINT AUTO_INCREMENT PRIMARY KEY,
+	Funcao VARCHAR(100) NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS Nucleos (
+	idNucleo BIGINT AUTO_INCREMENT PRIMARY KEY,
+	nomeNucleo VARCHAR(100) NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS CentroCusto (
+	CC_ID BIGINT AUTO_INCREMENT PRIMARY KEY,
+	Descricao VARCHAR(100) NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS membros (
+	RolMembro INT AUTO_INCREMENT PRIMARY KEY,
+	Nome VARCHAR(255) NOT NULL,
+	Nascimento DATE,
+	Sexo VARCHAR(1),
+	TelCelular VARCHAR(25),
+	TelFixo VARCHAR(25),
+	CPF VARCHAR(14),
+	RG VARCHAR(25),
+	Naturalidade VARCHAR(255),
+	EstadoCivil VARCHAR(50),
+	Email VARCHAR(255),
+	FormacaoAcademica VARCHAR(255),
+	Profissao VARCHAR(255),
+	CEP VARCHAR(10),
+	Logradouro VARCHAR(255),
+	Numero INT,
+	Bairro VARCHAR(255),
+	Localidade VARCHAR(255),
+	UF VARCHAR(2),
+	Complemento VARCHAR(255),
+	Pai VARCHAR(255),
+	Mae VARCHAR(255),
+	Conversao DATE,
+	Batismo DATE,
+	DtApresentacaoCrianca DATE,
+	Situacao VARCHAR(50),
+	Distrito INT,
+	Coordenacao INT,
+	Supervisao INT,
+	Celula INT,
+	idFuncao BIGINT,
+	GrauMinisterial VARCHAR(50),
+	idNucleo BIGINT,
+	CC_ID BIGINT,
+	id INT,
+	Igreja VARCHAR(255),
+	foto VARCHAR(255),
+	Discipulador VARCHAR(255),
+	MOTIVO VARCHAR(255),
+	CriadoEm DATETIME DEFAULT CURRENT_TIMESTAMP,
+	AtualizadoEm DATETIME,
+	AtualizadoPor VARCHAR(100),
+	CriadoPor VARCHAR(100),
+	senha VARCHAR(255),
+	conjuge VARCHAR(255),
+	ObsMembro TEXT
+);
+
+CREATE TABLE IF NOT EXISTS lideranca (
+	id INT AUTO_INCREMENT PRIMARY KEY,
+	RolMembro INT NOT NULL,
+	Email VARCHAR(255)
+);

@@ -1,0 +1,7 @@
+namespace ASP
+{
+	// ASP.NET would make this class from a Global.asax; the page names it, so it is declared here.
+	public class global_asax : System.Web.HttpApplication
+	{
+	}
+}
