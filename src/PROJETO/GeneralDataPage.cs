@@ -95,7 +95,8 @@ namespace PROJETO
 
 		protected override void OnUnload(EventArgs e)
 		{
-			Dao.Close();
+			if (Dao != null)
+				Dao.Close();
 			base.OnUnload(e);
 		}
 

@@ -48,7 +48,7 @@ namespace Membros.Tests
 		{
 			Browser.Get("MembrosPage.aspx?ParamRolMembro=0&Paramdistrito=1234&ParamCoordenacao=5&ParamSupervisao=6&ParamCelula=7");
 			Assert.Equal(("", "", "1.234", "5", "6", "7"), (Browser["RadTextBox4"], Browser["RadTextBox5"], Browser["RadTextBox32"], Browser["RadTextBox29"], Browser["RadTextBox30"], Browser["RadTextBox31"]));
-			string Nome = "Novo " + Guid.NewGuid().ToString("N");
+			string Nome = "Conceição " + Guid.NewGuid().ToString("N");
 			Browser.Post("Button25", new Dictionary<string, string> { { "RadTextBox5", Nome }, { "DatePicker1", "03/05/1980" }, { "DatePicker2", "04/02/01" }, { "RadTextBox16", "1.500" } });
 			Assert.Contains("sweetAlert_SweetAlert1();", Browser.Html);
 			int Rol = Convert.ToInt32(Browser.Sql("SELECT RolMembro FROM membros WHERE Nome = '" + Nome + "'"));
@@ -129,18 +129,17 @@ namespace Membros.Tests
 		{
 			string Tag = Guid.NewGuid().ToString("N").Substring(0, 6);
 			int Funcao = InsertId("funcao", "Funcao", "Funcao " + Tag), Nucleo = InsertId("Nucleos", "nomeNucleo", "Nucleo " + Tag), Centro = InsertId("CentroCusto", "Descricao", "Centro " + Tag);
-			int Rol = Browser.NewMember(", idNucleo, CC_ID", ", 1, 1");
+			int Rol = Browser.NewMember(", CC_ID", ", " + Centro);
 			Browser.Get("MembrosPage.aspx?ParamRolMembro=" + Rol);
 			Assert.Contains("<option value=\"M\">Masculino</option>", Browser.Options("ComboBox3"));
 			Assert.Contains("<option value=\"" + Funcao + "\">Funcao " + Tag + "</option>", Browser.Options("ComboBox8"));
 			Assert.Contains("<option value=\"" + Nucleo + "\">Nucleo " + Tag + "</option>", Browser.Options("ComboBox10"));
-			Assert.Contains("<option value=\"" + Centro + "\">Centro " + Tag + "</option>", Browser.Options("ComboBox1"));
-			Browser.Post("Button25", new Dictionary<string, string> { { "ComboBox3", "F" }, { "ComboBox4", "Solteiro(a)" }, { "ComboBox7", "Inativo" }, { "ComboBox9", "Evangelista" }, { "ComboBox8", Funcao.ToString() }, { "ComboBox10", "" }, { "ComboBox1", "" } });
-			Assert.Equal("F|Solteiro(a)|Inativo|Evangelista|" + Funcao + "|null|null", Browser.Sql("SELECT CONCAT_WS('|', Sexo, EstadoCivil, Situacao, GrauMinisterial, idFuncao, IFNULL(idNucleo, 'null'), IFNULL(CC_ID, 'null')) FROM membros WHERE RolMembro = " + Rol));
-			Browser.Sql("UPDATE membros SET idNucleo = " + Nucleo + ", CC_ID = " + Centro + " WHERE RolMembro = " + Rol);
+			Assert.Contains("<option value=\"" + Centro + "\" selected=\"selected\">Centro " + Tag + "</option>", Browser.Options("ComboBox1"));
+			Browser.Post("Button25", new Dictionary<string, string> { { "ComboBox3", "F" }, { "ComboBox4", "Solteiro(a)" }, { "ComboBox7", "Inativo" }, { "ComboBox9", "Evangelista" }, { "ComboBox8", Funcao.ToString() }, { "ComboBox10", Nucleo.ToString() }, { "ComboBox1", "" } });
+			Assert.Equal("F|Solteiro(a)|Inativo|Evangelista|" + Funcao + "|" + Nucleo + "|null", Browser.Sql("SELECT CONCAT_WS('|', Sexo, EstadoCivil, Situacao, GrauMinisterial, idFuncao, idNucleo, IFNULL(CC_ID, 'null')) FROM membros WHERE RolMembro = " + Rol));
 			Browser.Get("MembrosPage.aspx?ParamRolMembro=" + Rol);
 			Assert.Equal(("F", "Solteiro(a)", "Inativo", "Evangelista"), (Browser["ComboBox3"], Browser["ComboBox4"], Browser["ComboBox7"], Browser["ComboBox9"]));
-			Assert.Equal((Funcao.ToString(), Nucleo.ToString(), Centro.ToString()), (Browser["ComboBox8"], Browser["ComboBox10"], Browser["ComboBox1"]));
+			Assert.Equal((Funcao.ToString(), Nucleo.ToString(), ""), (Browser["ComboBox8"], Browser["ComboBox10"], Browser["ComboBox1"]));
 		}
 
 		[Fact]
