@@ -23,7 +23,7 @@ namespace Membros.Tests
 			return Send(Request, Url);
 		}
 
-		public string Post(string Button, Dictionary<string, string> Changes = null, byte[] Photo = null)
+		public string Post(string Button, Dictionary<string, string> Changes = null, byte[] Photo = null, string PhotoName = "foto.png")
 		{
 			MultipartFormDataContent Form = new MultipartFormDataContent();
 			Dictionary<string, string> Values = Fields();
@@ -33,7 +33,7 @@ namespace Membros.Tests
 			foreach (KeyValuePair<string, string> Value in Values)
 				Form.Add(new StringContent(Value.Value), Value.Key);
 			if (Photo != null)
-				Form.Add(new ByteArrayContent(Photo), "GMultiMedia2", "foto.png");
+				Form.Add(new ByteArrayContent(Photo), "GMultiMedia2", PhotoName);
 			HttpRequestMessage Request = new HttpRequestMessage(HttpMethod.Post, Url) { Content = Form };
 			Request.Headers.Referrer = new Uri(Http.BaseAddress, Url);
 			return Send(Request, Url);

@@ -106,6 +106,8 @@ namespace Membros.Tests
 			Assert.Matches("alert\\(\"Data too long for column", Browser.Html);
 			Assert.DoesNotContain("sweetAlert_SweetAlert1();", Browser.Html);
 			Assert.Equal(Nome + "|", Browser.Sql("SELECT CONCAT_WS('|', Nome, IFNULL(foto, '')) FROM membros WHERE RolMembro = " + Rol));
+			Browser.Post("Button25", new Dictionary<string, string> { { "RadTextUF", "SP" } });
+			Assert.Equal("Outro|", Browser.Sql("SELECT CONCAT_WS('|', Nome, IFNULL(foto, '')) FROM membros WHERE RolMembro = " + Rol));
 		}
 
 		[Fact]
@@ -160,6 +162,8 @@ namespace Membros.Tests
 			Browser.Get(Source.TrimStart('/'));
 			Assert.Equal(Photo, Browser.Response.Content.ReadAsByteArrayAsync().Result);
 			Browser.Get("MembrosPage.aspx?ParamRolMembro=" + Rol);
+			Browser.Post("Button25", null, Photo, "foto.aspx");
+			Assert.DoesNotContain(".aspx", Column(Rol, "foto"));
 			Browser.Post("Button21");
 			Browser.Post("Button25", new Dictionary<string, string> { { "RadTextBox5", "Sem foto " + Rol } });
 			Assert.Equal("", Convert.ToString(Browser.Sql("SELECT foto FROM membros WHERE Nome = 'Sem foto " + Rol + "'")));

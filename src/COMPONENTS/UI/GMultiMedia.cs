@@ -13,6 +13,12 @@ namespace COMPONENTS.UI
 		public bool SaveAsFile { get; set; }
 		public bool EncryptedFile { get; set; }
 
+		// The photo folder is served by the site: only an image's extension is kept, so no upload runs as a page there.
+		private static readonly string[] ImageExtensions = { ".jpg", ".jpeg", ".png", ".gif", ".bmp" };
+
+		// The name the session held before this request's upload: a failed save gives it back.
+		private object FileNameBeforeUpload;
+
 		public GMultiMedia() : base(HtmlTextWriterTag.Input)
 		{
 		}
@@ -31,9 +37,11 @@ namespace COMPONENTS.UI
 		{
 			base.OnLoad(e);
 			HttpPostedFile File = Page.Request.Files[UniqueID];
+			FileNameBeforeUpload = Page.Session[SessionHandlerObjectName + "FileName"];
 			if (File != null && File.ContentLength > 0)
 			{
-				Page.Session[SessionHandlerObjectName + "FileName"] = Guid.NewGuid().ToString("N") + Path.GetExtension(File.FileName);
+				string Extension = Path.GetExtension(File.FileName).ToLowerInvariant();
+				Page.Session[SessionHandlerObjectName + "FileName"] = Guid.NewGuid().ToString("N") + (Array.IndexOf(ImageExtensions, Extension) >= 0 ? Extension : "");
 				File.SaveAs(TempFile);
 			}
 		}
@@ -65,6 +73,7 @@ namespace COMPONENTS.UI
 		{
 			if (!string.IsNullOrEmpty(FileName))
 				File.Delete(TempFile);
+			Page.Session[SessionHandlerObjectName + "FileName"] = FileNameBeforeUpload;
 		}
 	}
 }
