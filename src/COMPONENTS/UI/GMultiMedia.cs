@@ -17,7 +17,7 @@ namespace COMPONENTS.UI
 		private static readonly string[] ImageExtensions = { ".jpg", ".jpeg", ".png", ".gif", ".bmp" };
 
 		// The name the session held before this request's upload: a failed save gives it back.
-		private object FileNameBeforeUpload;
+		private string FileNameBeforeUpload;
 
 		public GMultiMedia() : base(HtmlTextWriterTag.Input)
 		{
@@ -26,6 +26,7 @@ namespace COMPONENTS.UI
 		private string FileName
 		{
 			get { return (string)Page.Session[SessionHandlerObjectName + "FileName"]; }
+			set { Page.Session[SessionHandlerObjectName + "FileName"] = value; }
 		}
 
 		private string TempFile
@@ -37,11 +38,11 @@ namespace COMPONENTS.UI
 		{
 			base.OnLoad(e);
 			HttpPostedFile File = Page.Request.Files[UniqueID];
-			FileNameBeforeUpload = Page.Session[SessionHandlerObjectName + "FileName"];
+			FileNameBeforeUpload = FileName;
 			if (File != null && File.ContentLength > 0)
 			{
 				string Extension = Path.GetExtension(File.FileName).ToLowerInvariant();
-				Page.Session[SessionHandlerObjectName + "FileName"] = Guid.NewGuid().ToString("N") + (Array.IndexOf(ImageExtensions, Extension) >= 0 ? Extension : "");
+				FileName = Guid.NewGuid().ToString("N") + (Array.IndexOf(ImageExtensions, Extension) >= 0 ? Extension : "");
 				File.SaveAs(TempFile);
 			}
 		}
@@ -73,7 +74,7 @@ namespace COMPONENTS.UI
 		{
 			if (!string.IsNullOrEmpty(FileName))
 				File.Delete(TempFile);
-			Page.Session[SessionHandlerObjectName + "FileName"] = FileNameBeforeUpload;
+			FileName = FileNameBeforeUpload;
 		}
 	}
 }
