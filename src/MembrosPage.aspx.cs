@@ -1599,7 +1599,7 @@ namespace PROJETO.DataPages
 		{
 			get
 			{
-				return (System.Web.Profile.DefaultProfile)(object)base.Context.Profile;
+				return (System.Web.Profile.DefaultProfile)base.Context.Profile;
 			}
 		}
 		
@@ -1607,7 +1607,7 @@ namespace PROJETO.DataPages
 		{
 			get
 			{
-				return (ASP.global_asax)(object)base.Context.ApplicationInstance;
+				return (ASP.global_asax)base.Context.ApplicationInstance;
 			}
 		}
 	#endregion
@@ -1620,7 +1620,6 @@ namespace PROJETO.DataPages
 		protected void ___Form1_OnSaveSucceeded(GeneralDataProviderItem Item)
 		{
 			// Call Process on Success reasourse. -- LD_id_003
-			bool allOk = true;
 			try
 			{
 				Processo_Atualizar_EmailProcessProvider ___Form1_Processo_Atualizar_Email_Process = new Processo_Atualizar_EmailProcessProvider(this);
@@ -1632,20 +1631,17 @@ namespace PROJETO.DataPages
 			}
 			catch (Exception error)
 			{
-				allOk = false;
 				PageErrors.Add("Error", error.Message);
 				ShowErrors();
 			}
 			
 			// Call the code provided by the user - Inicio
-			bool allOksweetAlert_SweetAlert1 = true;
 			try
 			{
 				AjaxPanel.ResponseScripts.Add("sweetAlert_SweetAlert1();");
 			}
 			catch (Exception error)
 			{
-				allOksweetAlert_SweetAlert1 = false;
 				PageErrors.Add("Error", error.Message);
 				ShowErrors();
 			}
@@ -1657,14 +1653,12 @@ namespace PROJETO.DataPages
 		
 		protected void ___Form1_LoadCompleted()
 		{
-			bool allOk = true;
 			try
 			{
 				Form1_LoadCompleted();
 			}
 			catch (Exception error)
 			{
-				allOk = false;
 				PageErrors.Add("Error", error.Message);
 				ShowErrors();
 			}
@@ -1709,7 +1703,6 @@ namespace PROJETO.DataPages
 			bool FilterItems = false;
 			if (AllowFilter.Value != null)
 				FilterItems = Convert.ToBoolean(AllowFilter.Value);
-			int ItemsCount = Convert.ToInt32(e.Context["ItemsCount"]);
 			e.EndOfItems = PageProvider.FillCombo(PageProvider.ComboBox3Items, sender as RadComboBox, e.NumberOfItems, e.Text, FilterItems);
 		}
 
@@ -1719,7 +1712,6 @@ namespace PROJETO.DataPages
 			bool FilterItems = false;
 			if (AllowFilter.Value != null)
 				FilterItems = Convert.ToBoolean(AllowFilter.Value);
-			int ItemsCount = Convert.ToInt32(e.Context["ItemsCount"]);
 			e.EndOfItems = PageProvider.FillCombo(PageProvider.ComboBox4Items, sender as RadComboBox, e.NumberOfItems, e.Text, FilterItems);
 		}
 
@@ -1729,7 +1721,6 @@ namespace PROJETO.DataPages
 			bool FilterItems = false;
 			if (AllowFilter.Value != null)
 				FilterItems = Convert.ToBoolean(AllowFilter.Value);
-			int ItemsCount = Convert.ToInt32(e.Context["ItemsCount"]);
 			e.EndOfItems = PageProvider.FillCombo(PageProvider.ComboBox7Items, sender as RadComboBox, e.NumberOfItems, e.Text, FilterItems);
 		}
 
@@ -1739,7 +1730,6 @@ namespace PROJETO.DataPages
 			bool FilterItems = false;
 			if (AllowFilter.Value != null)
 				FilterItems = Convert.ToBoolean(AllowFilter.Value);
-			int ItemsCount = Convert.ToInt32(e.Context["ItemsCount"]);
 			e.EndOfItems = PageProvider.FillCombo(PageProvider.ComboBox8Provider, sender as RadComboBox, e.NumberOfItems, e.Text, FilterItems);
 		}
 
@@ -1749,7 +1739,6 @@ namespace PROJETO.DataPages
 			bool FilterItems = false;
 			if (AllowFilter.Value != null)
 				FilterItems = Convert.ToBoolean(AllowFilter.Value);
-			int ItemsCount = Convert.ToInt32(e.Context["ItemsCount"]);
 			e.EndOfItems = PageProvider.FillCombo(PageProvider.ComboBox9Items, sender as RadComboBox, e.NumberOfItems, e.Text, FilterItems);
 		}
 
@@ -1759,7 +1748,6 @@ namespace PROJETO.DataPages
 			bool FilterItems = false;
 			if (AllowFilter.Value != null)
 				FilterItems = Convert.ToBoolean(AllowFilter.Value);
-			int ItemsCount = Convert.ToInt32(e.Context["ItemsCount"]);
 			e.EndOfItems = PageProvider.FillCombo(PageProvider.ComboBox10Provider, sender as RadComboBox, e.NumberOfItems, e.Text, FilterItems);
 		}
 
@@ -1769,7 +1757,6 @@ namespace PROJETO.DataPages
 			bool FilterItems = false;
 			if (AllowFilter.Value != null)
 				FilterItems = Convert.ToBoolean(AllowFilter.Value);
-			int ItemsCount = Convert.ToInt32(e.Context["ItemsCount"]);
 			e.EndOfItems = PageProvider.FillCombo(PageProvider.ComboBox1Provider, sender as RadComboBox, e.NumberOfItems, e.Text, FilterItems);
 		}
 

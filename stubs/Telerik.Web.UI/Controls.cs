@@ -96,7 +96,7 @@ namespace Telerik.Web.UI
 		{
 			base.OnPreRender(e);
 			if (ItemsRequested != null)
-				ItemsRequested(this, new RadComboBoxItemsRequestedEventArgs { Text = "", Context = new Dictionary<string, object> { { "ItemsCount", 0 } } });
+				ItemsRequested(this, new RadComboBoxItemsRequestedEventArgs { Text = "", Context = new Dictionary<string, object>() });
 		}
 
 		protected override void AddAttributesToRender(HtmlTextWriter writer)
